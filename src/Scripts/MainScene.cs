@@ -16,6 +16,7 @@ public class MainScene : Scene
 
         playButton = CreateButton(-6.5f, Translation.MI["Play"], PlayButtonMouseClick);
         rateButton = CreateButton(-9.5f, Translation.MI["Android version"], RateButtonMouseClick);
+        moreGamesButton = CreateButton(-12.5f, Translation.MI["More games"], MoreGamesButtonMouseClick);
     }
 
     public void Update()
