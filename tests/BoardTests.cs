@@ -4,8 +4,6 @@ using static User;
 
 public class BoardTests
 {
-  private static readonly string[] Level1Password1 = { Play, Level1, Password1 };
-
   [Fact]
   public void AClickOffTheRowAndColumnOnADrawnDotOrAcrossAHiddenLinkDrawsNothing()
   {

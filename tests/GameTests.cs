@@ -6,8 +6,6 @@ using static User;
 
 public class GameTests
 {
-  private static readonly string[] Level1Password1 = { Play, Level1, Password1 };
-
   private static readonly string[] SolvePassword1 = Level1Password1.Concat(Click(3, 0, 1, 4, 3, 6, 7, 8)).ToArray();
 
   private static string[] Then(string[] commands, params string[] more)
@@ -64,7 +62,7 @@ public class GameTests
 
     Assert.Contains("Quad 86,610 21x18 " + Green, Run(Then(SolvePassword1, Escape, Escape, Show)));
 
-    string again = Run(Then(SolvePassword1, Escape, Password1).Concat(Click(3, 0, 1, 4, 3, 6, 7, 8)).Concat(new[] { Escape, Escape, Show }).ToArray());
+    string again = Run(Then(Then(SolvePassword1, Escape, Password1).Concat(Click(3, 0, 1, 4, 3, 6, 7, 8)).ToArray(), Escape, Escape, Show));
 
     Assert.Contains("Quad 86,610 21x18 " + Green, again);
 
@@ -76,7 +74,7 @@ public class GameTests
   [Fact]
   public void ResetClearsThePathPreviousAndNextGoRoundAndBackOrEscapeReturnsToThePasswords()
   {
-    string reset = Run(Then(Level1Password1).Concat(Click(3, 0, 1, 4)).Concat(new[] { Reset, Show }).ToArray());
+    string reset = Run(Then(Level1Password1.Concat(Click(3, 0, 1, 4)).ToArray(), Reset, Show));
 
     Assert.All(Lines(reset, "Circle"), dot => Assert.EndsWith(Grey, dot));
 

@@ -16,6 +16,8 @@ public static class User
 
   public const string Previous = "click 80 36", Reset = "click 240 36", Next = "click 400 36";
 
+  public static readonly string[] Level1Password1 = { Play, Level1, Password1 };
+
   public const string Grey = "0.5,0.5,0.5,1", Blue = "0.3,0.5,0.7,1", Green = "0.3,0.7,0.5,1";
 
   public static string Run(params string[] commands)
