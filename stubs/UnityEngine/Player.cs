@@ -61,9 +61,9 @@ namespace UnityEngine
 
           Input.heldKey = null;
         }
-        else if (line.Trim() == "show")
+        else if (words.Length == 1 && words[0] == "show")
           Show();
-        else if (line.Trim() != "")
+        else if (words.Length > 0)
           Console.WriteLine("unknown command: " + line);
       }
     }
