@@ -25,7 +25,7 @@ public class LevelsScene : Scene
 
     public void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel("main scene");
         }

@@ -34,7 +34,7 @@ public class PasswordsScene : Scene
 
     public void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel("levels scene");
         }

@@ -45,7 +45,7 @@ namespace UnityEngine
   {
     internal static bool buttonDown, buttonUp;
 
-    internal static KeyCode? heldKey;
+    internal static KeyCode? pressedKey;
 
     public static Vector3 mousePosition { get; internal set; }
 
@@ -59,9 +59,9 @@ namespace UnityEngine
       return button == 0 && buttonUp;
     }
 
-    public static bool GetKey(KeyCode key)
+    public static bool GetKeyDown(KeyCode key)
     {
-      return heldKey == key;
+      return pressedKey == key;
     }
   }
 }

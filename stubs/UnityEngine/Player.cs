@@ -55,11 +55,14 @@ namespace UnityEngine
         }
         else if (words.Length == 2 && words[0] == "key" && Enum.TryParse(words[1], out key))
         {
-          Input.heldKey = key;
+          Input.pressedKey = key;
 
           Frame();
 
-          Input.heldKey = null;
+          Input.pressedKey = null;
+
+          // The key is still held for a frame, as a press lasts more than one frame.
+          Frame();
         }
         else if (words.Length == 1 && words[0] == "show")
           Show();

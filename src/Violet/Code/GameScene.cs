@@ -74,7 +74,7 @@ public class GameScene : Scene
 
   public void Update()
   {
-    if (Input.GetKey(KeyCode.Escape))
+    if (Input.GetKeyDown(KeyCode.Escape))
       Application.LoadLevel("passwords scene");
 
 
