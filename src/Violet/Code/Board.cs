@@ -328,7 +328,7 @@ public class Board : MonoBehaviour
 
 
 
-    ChangeThisName();
+    ShowSolved();
 
     if (Success != null)
       Success();
@@ -358,7 +358,7 @@ public class Board : MonoBehaviour
 
 
 
-  private void ChangeThisName()
+  private void ShowSolved()
   {
     currentDot = null;
 
