@@ -60,7 +60,7 @@ public class Board : MonoBehaviour
 
 
 
-    LoadLevel();
+    LoadPassword();
   }
 
   private void CreateDots()
@@ -417,7 +417,7 @@ public class Board : MonoBehaviour
 
 
 
-  public void LoadLevel()
+  public void LoadPassword()
   {
     EnableDisableObjects(dots[0, 0], dots[boardSize - 1, boardSize - 1], false);
 

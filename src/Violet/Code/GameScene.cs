@@ -149,7 +149,7 @@ public class GameScene : Scene
 
 
 
-    board.LoadLevel();
+    board.LoadPassword();
   }
 
   private void ResetPasswordButtonClick(Control control)
@@ -171,7 +171,7 @@ public class GameScene : Scene
 
 
 
-    board.LoadLevel();
+    board.LoadPassword();
   }
 
   private void BoardSuccess()
