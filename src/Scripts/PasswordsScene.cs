@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PasswordsScene : Scene
 {
-    Color c1, c2;
+    Color unsolvedColor, solvedColor;
     PasswordsSceneButton[,] passwordButtons;
 
     #region Methods
@@ -20,8 +20,8 @@ public class PasswordsScene : Scene
             new GameObject().AddComponent<LevelData>();
         }
 
-        c1 = new Color(0.3f, 0.5f, 0.7f);
-        c2 = new Color(0.3f, 0.7f, 0.5f);
+        unsolvedColor = new Color(0.3f, 0.5f, 0.7f);
+        solvedColor = new Color(0.3f, 0.7f, 0.5f);
         transform.position = new Vector3(10, -(Settings.MI.Height / 2), -18);
 
         CreatePasswordsButtons();
@@ -61,7 +61,7 @@ public class PasswordsScene : Scene
 
                 if (LevelData.MI.playerData[passwordButton.Password.ToString()] == "1")
                 {
-                    passwordButton.BackgroundColor = c2;
+                    passwordButton.BackgroundColor = solvedColor;
                 }
 
                 passwordButton.MouseClick += PasswordButtonClick;

@@ -9,11 +9,11 @@ public class Board : MonoBehaviour
 
   private int boardSize;
 
-  private Color c0;
+  private Color unlinkedColor;
 
-  private Color c1;
+  private Color linkedColor;
 
-  private Color c2;
+  private Color solvedColor;
 
   private GameObject[,] hLinks;
 
@@ -44,11 +44,11 @@ public class Board : MonoBehaviour
 
     int.TryParse(LevelData.MI.gameData["boardSize"], out boardSize);
 
-    c0 = new Color(0.5f, 0.5f, 0.5f);
+    unlinkedColor = new Color(0.5f, 0.5f, 0.5f);
 
-    c1 = new Color(0.3f, 0.5f, 0.7f);
+    linkedColor = new Color(0.3f, 0.5f, 0.7f);
 
-    c2 = new Color(0.3f, 0.7f, 0.5f);
+    solvedColor = new Color(0.3f, 0.7f, 0.5f);
 
 
 
@@ -124,7 +124,7 @@ public class Board : MonoBehaviour
 
         link.renderer.material.shader = shader;
 
-        link.renderer.material.color = c0;
+        link.renderer.material.color = unlinkedColor;
 
         hLinks[i, j] = link;
       }
@@ -157,7 +157,7 @@ public class Board : MonoBehaviour
 
         link.renderer.material.shader = shader;
 
-        link.renderer.material.color = c0;
+        link.renderer.material.color = unlinkedColor;
 
         vLinks[i, j] = link;
       }
@@ -223,7 +223,7 @@ public class Board : MonoBehaviour
       {
         dots[currentDot.Row, j].State = 1;
 
-        hLinks[currentDot.Row, j].renderer.material.color = c1;
+        hLinks[currentDot.Row, j].renderer.material.color = linkedColor;
       }
     }
     else
@@ -232,7 +232,7 @@ public class Board : MonoBehaviour
       {
         dots[currentDot.Row, j].State = 1;
 
-        hLinks[currentDot.Row, j].renderer.material.color = c1;
+        hLinks[currentDot.Row, j].renderer.material.color = linkedColor;
       }
     }
   }
@@ -245,7 +245,7 @@ public class Board : MonoBehaviour
       {
         dots[i, currentDot.Column].State = 1;
 
-        vLinks[i, currentDot.Column].renderer.material.color = c1;
+        vLinks[i, currentDot.Column].renderer.material.color = linkedColor;
       }
     }
     else
@@ -254,7 +254,7 @@ public class Board : MonoBehaviour
       {
         dots[i, currentDot.Column].State = 1;
 
-        vLinks[i, currentDot.Column].renderer.material.color = c1;
+        vLinks[i, currentDot.Column].renderer.material.color = linkedColor;
       }
     }
   }
@@ -306,7 +306,7 @@ public class Board : MonoBehaviour
     {
       for (int j = 0; j < boardSize - 1; j++)
       {
-        if (hLinks[i, j].activeSelf && hLinks[i, j].renderer.material.color == c0)
+        if (hLinks[i, j].activeSelf && hLinks[i, j].renderer.material.color == unlinkedColor)
           return;
       }
     }
@@ -317,7 +317,7 @@ public class Board : MonoBehaviour
     {
       for (int j = 0; j < boardSize; j++)
       {
-        if (vLinks[i, j].activeSelf && vLinks[i, j].renderer.material.color == c0)
+        if (vLinks[i, j].activeSelf && vLinks[i, j].renderer.material.color == unlinkedColor)
           return;
       }
     }
@@ -369,10 +369,10 @@ public class Board : MonoBehaviour
         dots[i, j].State = 2;
 
         if (j < boardSize - 1)
-          hLinks[i, j].renderer.material.color = c2;
+          hLinks[i, j].renderer.material.color = solvedColor;
 
         if (i < boardSize - 1)
-          vLinks[i, j].renderer.material.color = c2;
+          vLinks[i, j].renderer.material.color = solvedColor;
       }
     }
   }
@@ -458,10 +458,10 @@ public class Board : MonoBehaviour
         dots[i, j].State = 0;
 
         if (j < boardSize - 1)
-          hLinks[i, j].renderer.material.color = c0;
+          hLinks[i, j].renderer.material.color = unlinkedColor;
 
         if (i < boardSize - 1)
-          vLinks[i, j].renderer.material.color = c0;
+          vLinks[i, j].renderer.material.color = unlinkedColor;
       }
     }
   }

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Dot : Control
 {
-  private Color c0;
+  private Color unlinkedColor;
 
-  private Color c1;
+  private Color linkedColor;
 
-  private Color c2;
+  private Color currentColor;
 
   private Circle background;
 
@@ -27,11 +27,11 @@ public class Dot : Control
 
   public void Awake()
   {
-    c0 = new Color(0.5f, 0.5f, 0.5f);
+    unlinkedColor = new Color(0.5f, 0.5f, 0.5f);
 
-    c1 = new Color(0.3f, 0.5f, 0.7f);
+    linkedColor = new Color(0.3f, 0.5f, 0.7f);
 
-    c2 = new Color(0.3f, 0.7f, 0.5f);
+    currentColor = new Color(0.3f, 0.7f, 0.5f);
 
 
 
@@ -52,7 +52,7 @@ public class Dot : Control
 
     background.transform.localScale = new Vector3(width / 2, height / 2, 1);
 
-    background.renderer.material.color = c0;
+    background.renderer.material.color = unlinkedColor;
   }
 
 
@@ -67,17 +67,17 @@ public class Dot : Control
     switch (state)
     {
       case 1:
-        background.renderer.material.color = c1;
+        background.renderer.material.color = linkedColor;
 
         break;
 
       case 2:
-        background.renderer.material.color = c2;
+        background.renderer.material.color = currentColor;
 
         break;
 
       default:
-        background.renderer.material.color = c0;
+        background.renderer.material.color = unlinkedColor;
 
         break;
     }
