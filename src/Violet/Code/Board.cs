@@ -427,15 +427,15 @@ public class Board : MonoBehaviour
 
     for (int i = 0; i < info.Length - 1; i++)
     {
-      int _i0 = int.Parse(info[i]);
+      int index0 = int.Parse(info[i]);
 
-      int _i1 = int.Parse(info[i + 1]);
+      int index1 = int.Parse(info[i + 1]);
 
 
 
-      Dot dot0 = dots[_i0 / boardSize, _i0 % boardSize];
+      Dot dot0 = dots[index0 / boardSize, index0 % boardSize];
 
-      Dot dot1 = dots[_i1 / boardSize, _i1 % boardSize];
+      Dot dot1 = dots[index1 / boardSize, index1 % boardSize];
 
 
 
