@@ -137,13 +137,7 @@ public class GameScene : Scene
 
   private void PreviousPasswordButtonClick(Control control)
   {
-    int currentLevel = Settings.MI.CurrentPassword;
-
-    currentLevel = (currentLevel + 15) % 16;
-
-
-
-    Settings.MI.CurrentPassword = currentLevel;
+    Settings.MI.CurrentPassword = (Settings.MI.CurrentPassword + 15) % 16;
 
     top.Text = string.Format("{0} {1} - {2}", Translation.MI["Password"], Settings.MI.CurrentLevel + 1, Settings.MI.CurrentPassword + 1);
 
@@ -159,13 +153,7 @@ public class GameScene : Scene
 
   private void NextPasswordButtonClick(Control control)
   {
-    int currentLevel = Settings.MI.CurrentPassword;
-
-    currentLevel = (currentLevel + 1) % 16;
-
-
-
-    Settings.MI.CurrentPassword = currentLevel;
+    Settings.MI.CurrentPassword = (Settings.MI.CurrentPassword + 1) % 16;
 
     top.Text = string.Format("{0} {1} - {2}", Translation.MI["Password"], Settings.MI.CurrentLevel + 1, Settings.MI.CurrentPassword + 1);
 
