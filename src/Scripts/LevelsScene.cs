@@ -12,8 +12,7 @@ public class LevelsScene : Scene
     {
         base.Awake();
 
-        GameObject gameObject = new GameObject();
-        GlobalData globalData = gameObject.AddComponent<GlobalData>();
+        new GameObject().AddComponent<GlobalData>();
 
         CreateLevelsButtons();
 
