@@ -4,7 +4,7 @@ using UnityEngine;
 public class LevelsSceneButton : Control
 {
     GameObject background;
-    GameObject ProgressBarBackground;
+    GameObject progressBarBackground;
     GameObject progressBar;
     TextMesh textMesh;
 
@@ -105,12 +105,12 @@ public class LevelsSceneButton : Control
     {
         Shader shader = Shader.Find("Sprites/Default");
 
-        ProgressBarBackground = GameObject.CreatePrimitive(PrimitiveType.Quad);
-        ProgressBarBackground.transform.parent = transform;
-        ProgressBarBackground.transform.localPosition = new Vector3(0, -(height / 4.0f), -1);
-        ProgressBarBackground.transform.localScale = new Vector3(width - height / 2.0f, height / 4.0f, 1);
-        ProgressBarBackground.renderer.material.shader = shader;
-        ProgressBarBackground.renderer.material.color = new Color(1, 1, 1);
+        progressBarBackground = GameObject.CreatePrimitive(PrimitiveType.Quad);
+        progressBarBackground.transform.parent = transform;
+        progressBarBackground.transform.localPosition = new Vector3(0, -(height / 4.0f), -1);
+        progressBarBackground.transform.localScale = new Vector3(width - height / 2.0f, height / 4.0f, 1);
+        progressBarBackground.renderer.material.shader = shader;
+        progressBarBackground.renderer.material.color = new Color(1, 1, 1);
     }
 
     protected void OnProgressChanged()
@@ -126,8 +126,8 @@ public class LevelsSceneButton : Control
         background.transform.localScale = new Vector3(width, height, 1);
         textMesh.transform.localPosition = new Vector3(-(width / 2.0f - height / 4.0f), 0.7f * (height / 4.0f), -1);
         textMesh.characterSize = 1.5f * (height / 4.0f) / 10;
-        ProgressBarBackground.transform.localPosition = new Vector3(0, -(height / 4.0f), -1);
-        ProgressBarBackground.transform.localScale = new Vector3(width - height / 2.0f, height / 4.0f, 1);
+        progressBarBackground.transform.localPosition = new Vector3(0, -(height / 4.0f), -1);
+        progressBarBackground.transform.localScale = new Vector3(width - height / 2.0f, height / 4.0f, 1);
         progressBar.transform.localPosition = new Vector3(-((1 - progress) * (width - 2.2f * (height / 4.0f)) / 2.0f), -(height / 4.0f), -2);
         progressBar.transform.localScale = new Vector3(progress * (width - 2.2f * (height / 4.0f)), 0.8f * (height / 4.0f), 1);
     }
