@@ -37,11 +37,6 @@ namespace UnityEngine
 
       this.y = y;
     }
-
-    public static implicit operator Vector2(Vector3 v)
-    {
-      return new Vector2(v.x, v.y);
-    }
   }
 
   public struct Color

@@ -13,23 +13,23 @@ public class Circle : MonoBehaviour
   {
     Vector3[] vertices = new Vector3[37];
 
-    Vector2[] textures = new Vector2[37];
+    Vector2[] uv = new Vector2[37];
 
     int[] triangles = new int[108];
 
-    int vi = 0;
+    int angle = 0;
 
     int ti = 0;
 
     for (int i = 0; i < 36; i++)
     {
-      float x = 0.5f * Mathf.Cos(2 * Mathf.PI / 360 * vi);
+      float x = 0.5f * Mathf.Cos(2 * Mathf.PI / 360 * angle);
 
-      float y = -(0.5f * Mathf.Sin(2 * Mathf.PI / 360 * vi));
+      float y = -(0.5f * Mathf.Sin(2 * Mathf.PI / 360 * angle));
 
       vertices[i] = new Vector3(x, y, 0);
 
-      textures[i] = new Vector2(x, y);
+      uv[i] = new Vector2(x, y);
 
       triangles[ti++] = 36;
 
@@ -39,12 +39,12 @@ public class Circle : MonoBehaviour
 
 
 
-      vi = (vi + 10) % 360;
+      angle = (angle + 10) % 360;
     }
 
     vertices[36] = new Vector3(0, 0, 0);
 
-    textures[36] = new Vector3(0, 0, 0);
+    uv[36] = new Vector2(0, 0);
 
     triangles[107] = 0;
 
@@ -62,7 +62,7 @@ public class Circle : MonoBehaviour
 
     mf.mesh.vertices = vertices;
 
-    mf.mesh.uv = textures;
+    mf.mesh.uv = uv;
 
     mf.mesh.triangles = triangles;
   }
